@@ -1502,10 +1502,10 @@ namespace validatorgui
 					else
 					{
 						// With a null parent the walk never stops early and counts every
-						// root-level token up to and including position i; no minus one is applied
-						// here, unlike the child branch.
+						// root-level token up to and including position i, hence the minus one
+						// as in the child branch.
 						int nOffset = FindOffset(arrOld, null, i);
-						treeView.Nodes.Insert(nOffset, treeNode);
+						treeView.Nodes.Insert(nOffset-1, treeNode);
 					}
 					i++;
 				}
@@ -1913,8 +1913,8 @@ namespace validatorgui
 					{
 						nInc = nInc + 1;
 
-						// Replace changes every ".xva" in the path, not only the extension.
-						string fileName = m_strSaveFileName.Replace(".xva", "_" + nInc + ".xva" );
+						// Only the extension changes: name.xva gives name_N.xva.
+						string fileName = Path.ChangeExtension(m_strSaveFileName, null) + "_" + nInc + ".xva";
 						if( File.Exists(fileName) )
 							continue;
 
@@ -1943,12 +1943,14 @@ namespace validatorgui
 		}
 		/// <summary>
 		/// Clearing the name forces SaveGUI to show the dialog. If the user cancels, the previous
-		/// name stays lost.
+		/// name is restored.
 		/// </summary>
 		private void SaveAsGUI()
 		{
+			string strPrevFileName = m_strSaveFileName;
 			m_strSaveFileName = null;
-			SaveGUI();
+			if( !SaveGUI() )
+				m_strSaveFileName = strPrevFileName;
 		}
 
 		private void NewGUI()
@@ -2104,26 +2106,26 @@ namespace validatorgui
 
 		private void ApplyColors()
 		{
-			for( int i=0; i < listErrors.Items.Count; i++ )
-			{
-				ListViewItem item = listErrors.Items[i];
-				if( item.Tag != null )
-				{
-					// Tags are one-based row numbers matching the "#" column written in OnData.
-					// Errors are coloured first and warnings second, so a row with both ends up
-					// yellow.
-					int nOffset = int.Parse(item.Tag.ToString()) - 1;
-					dataGridView.Rows[nOffset].DefaultCellStyle.BackColor = Color.Red;
-				}
-			}
-
 			for( int i=0; i < listWarnings.Items.Count; i++ )
 			{
 				ListViewItem item = listWarnings.Items[i];
 				if( item.Tag != null )
 				{
+					// Tags are one-based row numbers matching the "#" column written in OnData.
+					// Warnings are coloured first and errors second, so a row with both stays
+					// red.
 					int nOffset = int.Parse(item.Tag.ToString()) - 1;
 					dataGridView.Rows[nOffset].DefaultCellStyle.BackColor = Color.Yellow;
+				}
+			}
+
+			for( int i=0; i < listErrors.Items.Count; i++ )
+			{
+				ListViewItem item = listErrors.Items[i];
+				if( item.Tag != null )
+				{
+					int nOffset = int.Parse(item.Tag.ToString()) - 1;
+					dataGridView.Rows[nOffset].DefaultCellStyle.BackColor = Color.Red;
 				}
 			}
 		}
