@@ -64,7 +64,7 @@ namespace validatorgui.tests
 			try
 			{
 				viDefinitions defs = new viDefinitions();
-				defs.Scripts.Add(new viScript("Upper", "if( value == null )\n\treturn null;\nreturn value.Length < 3 && value != \"<]]\" ? null : \"Too long\";"));
+				defs.Scripts.Add(new viScript("Upper", "if( value == null )\n\treturn null;\nreturn value.Length < 3 && value != \"]]>\" ? null : \"Too long\";"));
 				viDefinitionsFile.Save(file, defs);
 				viScript script = (viScript)viDefinitionsFile.Load(file).Scripts[0];
 				Assert.Equal("Upper", script.Name);

@@ -66,7 +66,7 @@ namespace etc.validation
 			{
 				XmlElement item = (XmlElement)scripts.AppendChild(doc.CreateElement("Script"));
 				item.SetAttribute("Name", script.Name);
-				item.AppendChild(doc.CreateCDataSection(script.Code));
+				item.InnerText = script.Code;
 			}
 			doc.Save(file);
 		}
