@@ -52,6 +52,11 @@ namespace etc.validation
 		public int SegmentNumber = 0;
 		public string TransactionNumber = "";
 		public string Data = "";
+		/// <summary>
+		/// For the 997's AK3: the syntax error code and the segment's one-based position in its set.
+		/// </summary>
+		public string SyntaxCode = "";
+		public int SetPosition = 0;
 
 		public viInfo(viInfoType type, string message)
 		{
