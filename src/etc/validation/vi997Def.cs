@@ -21,6 +21,13 @@ namespace etc.validation
 		private bool m_bGroupOnly = false;
 		private bool m_bUseAK3 = false;
 
+		/// <summary>
+		/// X12's fixed width of each ISA element.
+		/// </summary>
+		internal static readonly int[] ISALengths = { 2, 10, 2, 10, 2, 15, 2, 15, 6, 4, 1, 5, 9, 1, 1, 1 };
+		private static readonly int[] m_arrGSMin = { 2, 2, 2, 0, 0, 0, 1, 1 };
+		private static readonly int[] m_arrGSMax = { 2, 15, 15, 0, 0, 0, 2, 12 };
+
 		public vi997Def()
 		{
 			for( int i=0; i < 16; i++ )
@@ -143,6 +150,36 @@ namespace etc.validation
 		/// </summary>
 		public void CheckOptions()
 		{
+			for( int i=0; i < 15; i++ )
+			{
+				// ISA09, ISA10, ISA13 and ISA14 are written by the run; shorter values are padded.
+				if( !m_arrISADefaults[i] && i != 8 && i != 9 && i != 12 && i != 13 && m_arrISAValues[i].Length > ISALengths[i] )
+					throw new Exception("ISA" + (i + 1).ToString("00") + " must not be longer than " + ISALengths[i] + " characters.");
+			}
+			for( int i=0; i < 8; i++ )
+			{
+				int length = m_arrGSValues[i].Length;
+				if( !m_arrGSDefaults[i] && m_arrGSMax[i] > 0 && (length < m_arrGSMin[i] || length > m_arrGSMax[i]) )
+					throw new Exception("GS" + (i + 1).ToString("00") + " must be " + m_arrGSMin[i] + " to " + m_arrGSMax[i] + " characters long.");
+			}
+			string written = Separator("", "ISA16", m_arrISAValues[15]);
+			if( !m_bUseSegmSep )
+				written = Separator(written, "The segment separator", m_strSegmSep);
+			if( !m_bUseElemSep )
+				Separator(written, "The element separator", m_strElemSep);
+		}
+
+		/// <summary>
+		/// Throws when sep is not one character or is among the separators already written;
+		/// returns them with sep.
+		/// </summary>
+		private static string Separator(string written, string name, string sep)
+		{
+			if( sep.Length != 1 )
+				throw new Exception(name + " must be exactly one character.");
+			if( written.Contains(sep) )
+				throw new Exception(name + " is the same as another separator.");
+			return written + sep;
 		}
 	}
 }

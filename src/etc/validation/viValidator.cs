@@ -24,10 +24,10 @@ namespace etc.validation
 		private viX12Parser m_parser;
 		private viSegment m_last;
 		private viSegment m_isa;
-		private viSegment m_gs;
-		private viSegment m_st;
+		private viGroupResult m_group;
+		private viSetResult m_set;
 		private int m_nGroups;
-		private int m_nSets;
+		private ArrayList m_arrGroups;
 		private ArrayList m_arrSet;
 		private int m_nPos;
 		private Hashtable m_failedScripts;
@@ -62,7 +62,10 @@ namespace etc.validation
 			m_infoList = infoList;
 			m_sink = sink;
 			m_parser = new viX12Parser();
-			m_isa = m_gs = m_st = null;
+			m_isa = null;
+			m_group = null;
+			m_set = null;
+			m_arrGroups = new ArrayList();
 			m_failedScripts = new Hashtable();
 			Info("Validation of " + args["Input"] + " started " + DateTime.Now);
 			ArrayList segments = m_parser.Parse(File.ReadAllText(args["Input"]));
@@ -94,8 +97,9 @@ namespace etc.validation
 				report.Append(string.Join("\t", info.Columns(errors + warnings)) + "\r\n");
 			}
 			Info("Segments: " + (segments == null ? 0 : segments.Count) + ", errors: " + errors + ", warnings: " + warnings);
-			if( args["Output"] != "" )
-				File.WriteAllText(args["Output"], report.ToString());
+			if( args["Output"] == "" || args["OutputFormat"] == "997" && segments == null )
+				return;
+			File.WriteAllText(args["Output"], args["OutputFormat"] != "997" ? report.ToString() : new vi997Writer(m_defs.Message.X12997Def, m_parser).Write((viSegment)segments[0], m_arrGroups));
 		}
 
 		/// <summary>
@@ -114,37 +118,39 @@ namespace etc.validation
 					break;
 				case "GS":
 					CloseGroup();
-					m_gs = segm;
+					m_group = new viGroupResult { GS = segm };
+					m_arrGroups.Add(m_group);
 					m_nGroups++;
-					m_nSets = 0;
 					Info("Group " + segm[5]);
 					Visit(segm, "group header");
 					break;
 				case "ST":
 					CloseSet();
-					m_st = segm;
-					m_nSets++;
+					m_set = new viSetResult { ST = segm };
+					if( m_group != null )
+						m_group.Sets.Add(m_set);
 					m_arrSet = new ArrayList();
 					m_arrSet.Add(segm);
 					Info("Transaction set " + segm[1]);
 					break;
 				case "SE":
-					if( m_st == null )
+					if( m_set == null )
 						goto default;
 					m_arrSet.Add(segm);
 					MatchSet();
 					Expect(segm, 0, m_arrSet.Count, "the number of segments");
-					Expect(segm, 1, m_st[1], "ST02");
-					m_st = null;
+					Expect(segm, 1, m_set.ST[1], "ST02");
+					m_set = null;
 					break;
 				case "GE":
 					CloseSet();
-					if( m_gs == null )
+					if( m_group == null )
 						goto default;
+					m_group.GE = segm;
 					Visit(segm, "group trailer");
-					Expect(segm, 0, m_nSets, "the number of transaction sets");
-					Expect(segm, 1, m_gs[5], "GS06");
-					m_gs = null;
+					Expect(segm, 0, m_group.Sets.Count, "the number of transaction sets");
+					Expect(segm, 1, m_group.GS[5], "GS06");
+					m_group = null;
 					break;
 				case "IEA":
 					CloseGroup();
@@ -156,7 +162,7 @@ namespace etc.validation
 					m_isa = null;
 					break;
 				default:
-					if( m_st != null )
+					if( m_set != null )
 						m_arrSet.Add(segm);
 					else
 					{
@@ -169,19 +175,19 @@ namespace etc.validation
 
 		private void CloseSet()
 		{
-			if( m_st == null )
+			if( m_set == null )
 				return;
 			MatchSet();
 			Error(m_last, "SE", "3", "", "SE is missing", "");
-			m_st = null;
+			m_set = null;
 		}
 
 		private void CloseGroup()
 		{
 			CloseSet();
-			if( m_gs != null )
+			if( m_group != null )
 				Error(m_last, "GE", "", "", "GE is missing", "");
-			m_gs = null;
+			m_group = null;
 		}
 
 		private void CloseInterchange()
@@ -407,10 +413,11 @@ namespace etc.validation
 			info.SegmentNumber = segm.Number;
 			info.Data = data;
 			info.SyntaxCode = code;
-			if( m_st != null )
+			if( m_set != null )
 			{
-				info.TransactionNumber = m_st[1];
-				info.SetPosition = segm.Number - m_st.Number + 1;
+				info.TransactionNumber = m_set.ST[1];
+				info.SetPosition = segm.Number - m_set.ST.Number + 1;
+				m_set.Infos.Add(info);
 			}
 			m_infoList.Add(info);
 		}
