@@ -15,6 +15,27 @@ namespace validatorgui.tests
 		}
 
 		[Fact]
+		public void ValidatorRunsTheScriptAnElementNamesAndReportsABadOneOnce()
+		{
+			viDefinitions defs = Edi.Schema();
+			viObjectDef beg = (viObjectDef)defs.Message.Children[1];
+			((viValueDef)beg.Children[2]).Script = "PoNumber";
+			defs.Scripts.Add(new viScript("PoNumber", "return value.StartsWith(\"PO\") ? null : \"Not a PO number\";"));
+			viScriptConverter.Scripts = defs.Scripts;
+			Assert.False(Edi.Run(Edi.File(Edi.Body), defs).HasErrors);
+			string errors = "";
+			foreach( viInfo info in Edi.Run(Edi.File(Edi.Body.Replace("PO1**", "XX1**")), defs).Infos )
+				errors += info.Type == viInfoType.Error ? info.Segment + " " + info.Position + " " + info.Message + " " + info.Data : "";
+			Assert.Equal("BEG 03 Not a PO number XX1", errors);
+
+			((viValueDef)beg.Children[0]).Script = ((viValueDef)beg.Children[1]).Script = "Missing";
+			int reported = 0;
+			foreach( viInfo info in Edi.Run(Edi.File(Edi.Body), defs).Infos )
+				reported += info.Message.Contains("Missing") ? 1 : 0;
+			Assert.Equal(1, reported);
+		}
+
+		[Fact]
 		public void ScriptGivesItsMessageOnlyForAFailingValue()
 		{
 			Use(new viScript("Digits", "foreach( char c in value )\n\tif( !char.IsDigit(c) )\n\t\treturn \"Not digits: \" + value;\nreturn null;"),
