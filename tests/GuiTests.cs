@@ -197,6 +197,58 @@ namespace validatorgui.tests
 		}
 
 		[Fact]
+		public void RunParametersRefuseAnEmptySchemaOrInput()
+		{
+			frmRunParameters dlg = new frmRunParameters(new viDefinitions());
+			dlg.Show();
+			dlg.Input = "in.edi";
+			Assert.Contains("schema", (string)Gui.Call(dlg, "CheckEntries"));
+			dlg.Schema = "po.xva";
+			dlg.Input = " ";
+			Assert.Contains("input", (string)Gui.Call(dlg, "CheckEntries"));
+			dlg.Input = "in.edi";
+			Assert.Null(Gui.Call(dlg, "CheckEntries"));
+			dlg.OutputFormat = "997";
+			Assert.Equal("997", dlg.OutputFormat);
+			Assert.False(dlg.SaveChanges);
+			dlg.Dispose();
+		}
+
+		/// <summary>
+		/// The run as RunGUI joins it, behind its licence check: the shipped 850 template, a file
+		/// with an error in row 4 and a warning in row 6.
+		/// </summary>
+		[Fact]
+		public void ValidationFillsTheGridListsAndColours()
+		{
+			frmValidatorGUI form = Gui.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "templates", "X12_004010_850.xva"));
+			viInputParams args = new viInputParams();
+			args["Input"] = Path.GetTempFileName();
+			File.WriteAllText(args["Input"], "ISA*00*          *00*          *ZZ*SENDER         *ZZ*RECEIVER       *240101*1200*U*00401*000000001*0*P*>~\r\n" +
+				"GS*PO*SND*RCV*20240101*1200*1*X*004010~ST*850*0001~BEG*00*SA*PO123**20241301~DTM*002*20240115~N1*ST*ACME*92*1234~N3*1 MAIN ST*~" +
+				"N4*SPRINGFIELD*IL*62701*US~PO1*1*10*EA*9.5**VN*ABC~PID*F****WIDGET~CTT*1~SE*10*0001~GE*1*1~IEA*1*000000001~");
+			viInfoList infoList = new viInfoList(false);
+			infoList.AddHandler(new viValidationTextBoxHandler((TextBox)Gui.Get(form, "edtLog"), (TabPage)Gui.Get(form, "tabOutputPage")));
+			infoList.AddHandler(new viValidationErrorListHandler((ListView)Gui.Get(form, "listErrors"), (TabPage)Gui.Get(form, "tabErrorsPage")));
+			infoList.AddHandler(new viValidationWarningListHandler((ListView)Gui.Get(form, "listWarnings"), (TabPage)Gui.Get(form, "tabWarningsPage")));
+			new viValidator((viDefinitions)Gui.Get(form, "m_defs")).Validate(infoList, args, form);
+			Gui.Call(form, "ApplyColors");
+
+			DataGridView grid = (DataGridView)Gui.Get(form, "dataGridView");
+			Assert.Equal(14, grid.Rows.Count - 1);
+			Assert.Equal("BEG", grid.Rows[3].Cells[1].Value);
+			Assert.Equal("Errors [1]", ((TabPage)Gui.Get(form, "tabErrorsPage")).Text);
+			Assert.Equal("Warnings [1]", ((TabPage)Gui.Get(form, "tabWarningsPage")).Text);
+			Assert.Equal(System.Drawing.Color.Red, grid.Rows[3].DefaultCellStyle.BackColor);
+			Assert.Equal(System.Drawing.Color.Yellow, grid.Rows[6].DefaultCellStyle.BackColor);
+			ListView errors = (ListView)Gui.Get(form, "listErrors");
+			Assert.Equal("05", errors.Items[0].SubItems[3].Text);
+			errors.Items[0].Selected = true;
+			Assert.Equal(3, grid.CurrentCell.RowIndex);
+			Gui.Stop(form);
+		}
+
+		[Fact]
 		public void StartReplacesThePlaceholderKeyWithAnEvaluationKeyOnly()
 		{
 			frmValidatorGUI form = Gui.Start(null, "License", "demo");
