@@ -544,6 +544,7 @@ namespace validatorgui
 			// 
 			// dataGridView
 			// 
+			this.dataGridView.AllowUserToAddRows = false;
 			this.dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this.dataGridView.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.dataGridView.Location = new System.Drawing.Point(0, 0);

@@ -235,7 +235,8 @@ namespace validatorgui.tests
 			Gui.Call(form, "ApplyColors");
 
 			DataGridView grid = (DataGridView)Gui.Get(form, "dataGridView");
-			Assert.Equal(14, grid.Rows.Count - 1);
+			Assert.Equal(14, grid.Rows.Count);
+			Assert.Equal("4", grid.Rows[3].Cells[0].Value);
 			Assert.Equal("BEG", grid.Rows[3].Cells[1].Value);
 			Assert.Equal("Errors [1]", ((TabPage)Gui.Get(form, "tabErrorsPage")).Text);
 			Assert.Equal("Warnings [1]", ((TabPage)Gui.Get(form, "tabWarningsPage")).Text);
