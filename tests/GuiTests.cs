@@ -265,7 +265,8 @@ namespace validatorgui.tests
 		{
 			frmAboutBox about = new frmAboutBox();
 			about.Show();
-			Assert.NotNull(Gui.Find<Label>(about, delegate(Label label) { return label.Text.Contains(Application.ProductVersion); }));
+			string version = ((System.Reflection.AssemblyInformationalVersionAttribute)Attribute.GetCustomAttribute(typeof(frmAboutBox).Assembly, typeof(System.Reflection.AssemblyInformationalVersionAttribute))).InformationalVersion;
+			Assert.NotNull(Gui.Find<Label>(about, delegate(Label label) { return label.Text == "Version " + version; }));
 			about.Dispose();
 		}
 
