@@ -58,21 +58,11 @@ namespace validatorgui
 		public string ItemName
 		{
 			get { return m_strItemName; }
-			set
-			{
-				m_strItemName = value;
-				edtName.Text = value;
-			}
 		}
 
 		public int Repeat
 		{
 			get { return m_nRepeat; }
-			set
-			{
-				m_nRepeat = value;
-				numRepeat.Value = value;
-			}
 		}
 
 		/// <summary>
