@@ -6,11 +6,7 @@ namespace etc.gui
 {
 	public enum VisualStyles
 	{
-		Mozilla,
-		XP,
-		Win9x,
-		DoubleDots,
-		Lines
+		Mozilla
 	}
 
 	/// <summary>
