@@ -1842,8 +1842,8 @@ namespace validatorgui
 					return false;
 			}
 
-			// The old definitions and view are discarded before loading. If the load fails, m_defs
-			// becomes an empty set, so later code never sees null.
+			// The old definitions and view are discarded before loading. If the load fails, the
+			// editor is reset as File > New does: an empty schema with no file name.
 			m_defs = null;
 			ClearView();
 
@@ -1861,7 +1861,7 @@ namespace validatorgui
 			}
 			catch( Exception e )
 			{
-				m_defs = new viDefinitions();
+				NewGUI();
 				ShowErrorMsg(e);
 				return false;
 			}

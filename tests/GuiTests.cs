@@ -44,6 +44,24 @@ namespace validatorgui.tests
 		}
 
 		[Fact]
+		public void ASchemaThatFailsToLoadLeavesANewSchemaWithNoName()
+		{
+			string notes = Path.GetTempFileName();
+			File.WriteAllText(notes, "my notes, not a schema");
+			frmValidatorGUI form = Gui.Start(Gui.SchemaFile());
+			Timer closer = new Timer();
+			closer.Interval = 200;
+			closer.Tick += delegate { foreach( Form open in Application.OpenForms ) if( open != form ) { open.Close(); break; } };
+			closer.Start();
+			Assert.False((bool)Gui.Call(form, "OpenGUI", notes));
+			closer.Dispose();
+			Assert.Equal("Message", Gui.Root(form).Text);
+			Assert.Null(Gui.Get(form, "m_strSaveFileName"));
+			Assert.Equal("EDI Validation Editor", form.Text);
+			Gui.Stop(form);
+		}
+
+		[Fact]
 		public void AddMenusFollowTheSelectionAndAddedItemsShowInOrder()
 		{
 			frmValidatorGUI form = Gui.Start(Gui.SchemaFile());
