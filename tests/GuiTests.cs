@@ -174,6 +174,10 @@ namespace validatorgui.tests
 			Assert.Equal(new string[] { "po.xva", "po_1.xva", "po_2.xva" }, files);
 			Assert.Equal(file, ((MenuItem)Gui.Get(form, "mnuRecentPro")).MenuItems[0].Text);
 			Assert.DoesNotContain("[Modified]", form.Text);
+			// An upper-case extension still gives a numbered backup beside the schema.
+			Gui.Set(form, "m_strSaveFileName", Path.Combine(dir, "PO.XVA"));
+			Assert.True((bool)Gui.Call(form, "SaveGUI"));
+			Assert.True(File.Exists(Path.Combine(dir, "PO_3.xva")));
 			Gui.Stop(form);
 			Directory.Delete(dir, true);
 		}
