@@ -1193,7 +1193,6 @@ namespace validatorgui
 			StringBuilder errMessage = new StringBuilder(exp.Message);
 
 			Cursor = Cursors.Default;
-			MessageBoxButtons buttons = MessageBoxButtons.OK;
 			Exception inner = exp.InnerException;
 			if( inner != null )
 			{
@@ -1205,21 +1204,19 @@ namespace validatorgui
 					errMessage.Append(inner.InnerException.Message);
 				}
 			}
-			MessageBox.Show(this, errMessage.ToString(), "EDI Validator Error", buttons, MessageBoxIcon.Error);
+			MessageBox.Show(this, errMessage.ToString(), "EDI Validator Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
 		private void ShowWarningMsg(Exception exp)
 		{
 			Cursor = Cursors.Default;
-			MessageBoxButtons buttons = MessageBoxButtons.OK;
-			MessageBox.Show(this, exp.Message, "EDI Validator Warning", buttons, MessageBoxIcon.Warning);
+			MessageBox.Show(this, exp.Message, "EDI Validator Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 		}
 
 		private void ShowErrorValidationMsg(Exception exp)
 		{
 			Cursor = Cursors.Default;
-			MessageBoxButtons buttons = MessageBoxButtons.OK;
-			MessageBox.Show(this, exp.Message, "EDI Validator Validation Error", buttons, MessageBoxIcon.Error);
+			MessageBox.Show(this, exp.Message, "EDI Validator Validation Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
 		public void OnData(string segmName, ArrayList arrData)
@@ -1300,17 +1297,16 @@ namespace validatorgui
 
 		bool GetSelected()
 		{
-			TreeNode parentNode = treeSchema.SelectedNode;
-			if (parentNode != null)
+			if (treeSchema.SelectedNode != null)
 				return true;
 			return false;
 		}
 
 		viObjectDef GetCurrSelected()
 		{
-			TreeNode parentNode = treeSchema.SelectedNode;
-			if (parentNode != null)
-				return (viObjectDef)parentNode.Tag;
+			TreeNode selectedNode = treeSchema.SelectedNode;
+			if (selectedNode != null)
+				return (viObjectDef)selectedNode.Tag;
 
 			return null;
 		}
@@ -1337,9 +1333,7 @@ namespace validatorgui
 		{
 			if( GetSelected())
 			{
-				TreeNode treeNode = treeSchema.SelectedNode;
-				viObjectDef objRoot = (viObjectDef)treeNode.Tag;
-				propList.SelectedObject = objRoot;
+				propList.SelectedObject = treeSchema.SelectedNode.Tag;
 			}
 			EnableDisable();
 		}
@@ -1456,7 +1450,6 @@ namespace validatorgui
 		/// </summary>
 		void CompareTokens( ArrayList arrOld, ArrayList arrNew )
 		{
-			TreeView treeView = treeSchema;
 			int i = 0;
 			foreach( viGUIToken token in arrNew )
 			{
@@ -1506,7 +1499,7 @@ namespace validatorgui
 						// root-level token up to and including position i, hence the minus one
 						// as in the child branch.
 						int nOffset = FindOffset(arrOld, null, i);
-						treeView.Nodes.Insert(nOffset-1, treeNode);
+						treeSchema.Nodes.Insert(nOffset-1, treeNode);
 					}
 					i++;
 				}
@@ -1524,7 +1517,7 @@ namespace validatorgui
 					if( tokenParent != null )
 						tokenParent.m_treeNode.Nodes.Remove(token.m_treeNode);
 					else
-						treeView.Nodes.Remove(token.m_treeNode);
+						treeSchema.Nodes.Remove(token.m_treeNode);
 					arrOld.RemoveAt(j);
 				}
 			}
@@ -1586,7 +1579,6 @@ namespace validatorgui
 
 		private void RefreshTree( ArrayList arrTokens, ArrayList arrMapGUITokens )
 		{
-			TreeNodeCollection treeNodes = treeSchema.Nodes;
 			treeSchema.BeginUpdate();
 			CompareTokens(arrMapGUITokens, arrTokens);
 			treeSchema.EndUpdate();
@@ -1647,10 +1639,9 @@ namespace validatorgui
 			viObjectDef added = null;
 			if( !(parent is viSubElementDef ) )
 			{
-				viObjectDef root = parent;
 				frmAddItem dlg = new frmAddItem();
 				dlg.Pasting = false;
-				dlg.MapObject = root;
+				dlg.MapObject = parent;
 				if (dlg.ShowDialog() == DialogResult.OK)
 				{
 					for( int i=0; i < dlg.Repeat; i++ )
@@ -1669,9 +1660,9 @@ namespace validatorgui
 						}
 
 						if( dlg.Offset == -1 )
-							added = m_defs.AddInto( root, mapObj);
+							added = m_defs.AddInto( parent, mapObj);
 						else
-							added = m_defs.AddInto(root, dlg.Offset+i, mapObj);
+							added = m_defs.AddInto(parent, dlg.Offset+i, mapObj);
 
 						PostChanges();
 					}
@@ -1744,18 +1735,17 @@ namespace validatorgui
 
 					if( !(parent is viSubElementDef ) )
 					{
-						viObjectDef root = parent;
 						frmAddItem dlg = new frmAddItem();
 						dlg.Pasting = true;
-						dlg.MapObject = root;
+						dlg.MapObject = parent;
 						if (dlg.ShowDialog() == DialogResult.OK)
 						{
 							for( int i=0; i < dlg.Repeat; i++ )
 							{
 								if( dlg.Offset == -1 )
-									m_defs.PasteInto(root);
+									m_defs.PasteInto(parent);
 								else
-									m_defs.PasteInto(root, dlg.Offset+i);
+									m_defs.PasteInto(parent, dlg.Offset+i);
 
 								PostChanges();
 							}
@@ -2071,10 +2061,9 @@ namespace validatorgui
 
 				// This form receives OnData callbacks that fill the grid rows which ApplyColors
 				// later colours.
-				viEventSink evtSink = this;
 				viValidator val = new viValidator(m_defs);
 				val.ShowDebugInfo = viConfigHandler.ReadBool("ShowDebugInfo", false);
-				val.Run(infoList, args, evtSink);
+				val.Run(infoList, args, this);
 
 				if( infoList.HasErrors )
 				{
