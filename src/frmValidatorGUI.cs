@@ -1925,8 +1925,6 @@ namespace validatorgui
 				Cursor = Cursors.Default;
 			}
 
-			// Repeats the finally reset; it is reached only on success.
-			Cursor = Cursors.Default;
 			m_bSaveChanges = false;
 			UpdateTitleGUI();
 
