@@ -17,7 +17,7 @@ namespace validatorgui
 {
 	public class frmValidatorGUI : System.Windows.Forms.Form, viEventSink
 	{
-		private const string m_strccTitle = "EDI Validation Editor";
+		private const string m_strTitle = "EDI Validation Editor";
 		private System.Windows.Forms.MainMenu mnuMain;
 		private System.Windows.Forms.MenuItem menuItem1;
 		private System.Windows.Forms.MenuItem menuItem5;
@@ -1273,7 +1273,7 @@ namespace validatorgui
 
 		private void UpdateTitleGUI()
 		{
-			Text = m_strccTitle + ( m_strSaveFileName != null ? " - " + m_strSaveFileName : "" ) + 
+			Text = m_strTitle + ( m_strSaveFileName != null ? " - " + m_strSaveFileName : "" ) + 
 					(m_bSaveChanges ? " [Modified]" : "" );
 			
 			if( m_strInputFileName != null )
