@@ -154,7 +154,6 @@ namespace validatorgui
 			edtGS08.Text = mydef.GetGSValue(7);
 
 			chkUseCRLF.Checked = mydef.UseCRLF;
-			chkUseCRLF.Checked = mydef.UseCRLF;
 			chkSegmSep.Checked = mydef.UseSegmSep;
 			chkElemSep.Checked = mydef.UseElemSep;
 			edtSegmSep.Text = mydef.SegmSep;
@@ -335,7 +334,6 @@ namespace validatorgui
 				DialogResult = DialogResult.None;
 				ShowErrorMsg(exp);
 			}
-			return;
 		}
 
 		/// <summary>
@@ -343,11 +341,8 @@ namespace validatorgui
 		/// </summary>
 		private void ShowErrorMsg(Exception exp)
 		{
-			System.Text.StringBuilder errormsg = new
-				System.Text.StringBuilder(exp.Message);
 			this.Cursor = Cursors.Default;
-			MessageBoxButtons b = MessageBoxButtons.OK;
-			MessageBox.Show(this, errormsg.ToString(), "Extreme Validator Error",b, MessageBoxIcon.Error);
+			MessageBox.Show(this, exp.Message, "Extreme Validator Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
 		/// <summary>
